@@ -1,0 +1,10 @@
+using System;
+
+namespace Evrerel
+{
+	public class ConcurrencyException : Exception
+	{
+		public ConcurrencyException(String message) : base(message)
+		{ }
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Evrerel
+{
+	public interface IConcurrencyControl
+	{
+		Byte[]? RowVersion { get; }
+	}
+}
