@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Text.Json.Serialization;
 
@@ -8,10 +7,8 @@ namespace Evrerel
 {
 	public class EditableRequestModel<TData, TIds> : RequestModel<TData> where TData : class where TIds : class
 	{
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private TIds ids = default!;
 		[JsonPropertyName("ids")]
-		public virtual TIds Ids { get => ids; set => ids = value; }
+		public virtual TIds Ids { get; set; } = default!;
 
 		[JsonPropertyName("oper")]
 		public virtual String Operation { get; set; } = "";

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
@@ -17,9 +16,7 @@ namespace Evrerel
 
 	public class RequestModel<T> : RequestModel where T : class
 	{
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private T data = default!;
 		[JsonPropertyName("data")]
-		public virtual T Data { get => data; set => data = value; }
+		public virtual T Data { get; set; } = default!;
 	}
 }
